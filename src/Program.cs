@@ -10,7 +10,7 @@ namespace Absorber
 	internal static class Program
 	{
 		[STAThread]
-		private static void Main()
+		private static void Main(string[] args)
 		{
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
@@ -19,7 +19,17 @@ namespace Absorber
 			GameButton.CreateInstance();
 			if(Gamepad.GetDevice() > 0)
 			{
-				if (System.IO.File.Exists("AbsorberSettings"))
+				// "/monitor" opens the button monitor (Form2) after the controller choice.
+				if (args.Length > 0 && args[0] == "/monitor")
+				{
+					new FormDeviceSelect().ShowDialog();
+					if (Gamepad.selectDeviceName != "none")
+					{
+						Gamepad.SetJoystick();
+						new Form2().ShowDialog();
+					}
+				}
+				else if (System.IO.File.Exists("AbsorberSettings"))
 				{
 					var deviceName = -1;
 					// Line 0 of the settings file holds the device product name; lines 1 to 16
@@ -61,6 +71,8 @@ namespace Absorber
 						if (Gamepad.selectDeviceName != "none")
 						{
 							Gamepad.SetJoystick();
+							// The old settings name a controller that is not attached.
+							System.IO.File.Delete("AbsorberSettings");
 							var formButtonSetting = new FormButtonSetting();
 							formButtonSetting.ShowDialog();
 							// The settings file appears only if FormButtonSetting saved it, so
