@@ -59,11 +59,11 @@ namespace Absorber.Tests
             File.WriteAllLines("AbsorberSettings", new[] { deviceName }.Concat(Mapping.Select(n => n.ToString())), System.Text.Encoding.GetEncoding("Shift_JIS"));
         }
 
-        /// <summary>The user32 log less the idle pointer moves.</summary>
-        public List<string> Log()
+        /// <summary>The user32 log, less the idle pointer moves unless asked for.</summary>
+        public List<string> Log(bool idle = false)
         {
             return File.Exists("user32.log")
-                ? File.ReadAllLines("user32.log").Where(l => l != "mouse_event flags=0x1 dx=0 dy=0 data=0").ToList()
+                ? File.ReadAllLines("user32.log").Where(l => idle || l != "mouse_event flags=0x1 dx=0 dy=0 data=0").ToList()
                 : new List<string>();
         }
 
@@ -102,6 +102,8 @@ namespace Absorber.Tests
             Exception error = null;
             var thread = new Thread(() =>
             {
+                // An exception in the program's handlers ends Main instead of opening a dialog.
+                Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
                 var timer = new System.Windows.Forms.Timer { Interval = 20 };
                 timer.Tick += (s, e) =>
                 {
@@ -109,14 +111,12 @@ namespace Absorber.Tests
                     foreach (var f in open) Seen.Add(f.GetType());
                     try
                     {
-                        // A step may open a modal form, whose loop runs the later steps meanwhile.
-                        var i = next;
-                        if (i < steps.Length && steps[i]()) next = Math.Max(next, i + 1);
+                        if (next < steps.Length && steps[next]()) next++;
                         if (next == steps.Length && ++idle > 100) throw new Exception("still open: " + string.Join(", ", open.Select(f => f.Name)));
                     }
                     catch (Exception ex)
                     {
-                        error = error ?? ex;
+                        error = error ?? new Exception("step " + next + " failed", ex);
                         next = steps.Length;
                         foreach (var f in open) f.Close();
                     }
@@ -129,6 +129,7 @@ namespace Absorber.Tests
                 catch (Exception ex)
                 {
                     error = error ?? ex;
+                    foreach (var f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
                 }
                 timer.Dispose();
             });
@@ -139,7 +140,7 @@ namespace Absorber.Tests
                 thread.Abort();
                 throw new TimeoutException("Program.Main did not return; steps taken: " + next);
             }
-            if (error != null) throw new Exception("failed at step " + next, error);
+            if (error != null) throw error;
             Assert.Equal(steps.Length, next);
         }
 

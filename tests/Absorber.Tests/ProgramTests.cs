@@ -136,5 +136,27 @@ namespace Absorber.Tests
                 Assert.False(File.Exists("AbsorberSettings"));
             }
         }
+    
+        [Fact]
+        public void MonitorSwitchShowsFlagsOrderAndKeysLive()
+        {
+            using (var h = new Harness())
+            {
+                h.Hold("");
+                System.Func<string[]> shown = () => new[] { "labelGameButton0", "labelGameButton5", "labelPushOrder0", "labelPushOrder1", "labelCurrentModify", "labelCurrentInput" }
+                    .Select(n => Harness.Text(Harness.Open<Form2>(), n)).ToArray();
+                h.Run(new[] { "/monitor" },
+                    () => { var form = Harness.Open<FormDeviceSelect>(); if (form == null) return false; Click(form, "buttonOK"); return true; },
+                    () => Harness.Open<Form2>() != null,
+                    h.Press(),
+                    h.Press(7),
+                    h.Press(7, 1),
+                    Harness.Do(() => Assert.Equal(new[] { "1", "1", "0", "5", "0", "5" }, shown())),
+                    h.Press(),
+                    Harness.Do(() => Assert.Equal(new[] { "0", "0", "-1", "-1", "-1", "-1" }, shown())),
+                    Harness.Do(() => Harness.Open<Form2>().Close()));
+                Assert.DoesNotContain(typeof(FormButtonSetting), h.Seen);
+            }
+        }
     }
 }
