@@ -84,7 +84,7 @@ namespace Absorber
             // buttonCancel
             // 
             this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.buttonCancel.Location = new System.Drawing.Point(257, 85);
+            this.buttonCancel.Location = new System.Drawing.Point(283, 85);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(75, 23);
             this.buttonCancel.TabIndex = 3;
@@ -93,7 +93,7 @@ namespace Absorber
             // FormButtonSetting
             // 
             this.CancelButton = this.buttonCancel;
-            this.ClientSize = new System.Drawing.Size(344, 120);
+            this.ClientSize = new System.Drawing.Size(370, 120);
             this.Controls.Add(this.buttonCancel);
             this.Controls.Add(this.labelProgress);
             this.Controls.Add(this.labelButtonName);
