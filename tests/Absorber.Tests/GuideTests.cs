@@ -163,11 +163,8 @@ namespace Absorber.Tests
                     () => Guide != null,
                     Harness.Do(() => ClickMenu("Absorberについて")),
                     () => Harness.Open<FormAbout>() != null,
-                    Harness.Do(() =>
-                    {
-                        Assert.Equal("Absorber", Harness.Text(Harness.Open<FormAbout>(), "labelName"));
-                        ((Button)Harness.Find(Harness.Open<FormAbout>(), "buttonOK")).PerformClick();
-                    }),
+                    Harness.Do(() => Assert.Equal("Absorber", Harness.Text(Harness.Open<FormAbout>(), "labelName"))),
+                    Harness.Click<FormAbout>("buttonOK"),
                     () => Harness.Open<FormAbout>() == null,
                     Harness.Do(() => ClickMenu("初期化")),
                     answer(DialogResult.Cancel),

@@ -165,6 +165,18 @@ namespace Absorber.Tests
             };
         }
 
+        /// <summary>Waits for a form of type T and clicks its button of that name.</summary>
+        public static Func<bool> Click<T>(string button) where T : Form
+        {
+            return () =>
+            {
+                var form = Open<T>();
+                if (form == null) return false;
+                ((Button)Find(form, button)).PerformClick();
+                return true;
+            };
+        }
+
         public static Func<bool> Do(Action action)
         {
             return () => { action(); return true; };

@@ -10,11 +10,6 @@ namespace Absorber.Tests
     {
         private static readonly string[] NoArgs = new string[0];
 
-        private static void Click(Form form, string button)
-        {
-            ((Button)Harness.Find(form, button)).PerformClick();
-        }
-
         [Fact]
         public void NoControllerShowsTheMessageAndEnds()
         {
@@ -49,13 +44,13 @@ namespace Absorber.Tests
                         var list = (ListBox)Harness.Find(form, "listBoxDevice");
                         listed = list.Items.Cast<string>().ToArray();
                         list.SelectedIndex = 1;
-                        Click(form, "buttonOK");
                         return true;
                     },
+                    Harness.Click<FormDeviceSelect>("buttonOK"),
                     () => Harness.Open<FormButtonSetting>() != null,
                     // The second pad has 16 buttons, so its POV directions follow at 16 to 19.
                     () => Gamepad.devButtonFlg != null && Gamepad.devButtonFlg.Length == 20,
-                    Harness.Do(() => Click(Harness.Open<FormButtonSetting>(), "buttonCancel")));
+                    Harness.Click<FormButtonSetting>("buttonCancel"));
                 Assert.Equal(new[] { "First Pad", "Second Pad" }, listed);
                 Assert.Equal("Second Pad", Gamepad.selectDeviceName);
                 Assert.Same(Gamepad.devices[1], Gamepad.selectDevice);
@@ -70,7 +65,7 @@ namespace Absorber.Tests
                 h.Hold("");
                 var steps = new System.Collections.Generic.List<System.Func<bool>>
                 {
-                    () => { var form = Harness.Open<FormDeviceSelect>(); if (form == null) return false; Click(form, "buttonOK"); return true; },
+                    Harness.Click<FormDeviceSelect>("buttonOK"),
                     () => Harness.Open<FormButtonSetting>() != null,
                     h.Press(),
                 };
@@ -94,13 +89,7 @@ namespace Absorber.Tests
             using (var h = new Harness())
             {
                 h.Hold("");
-                h.Run(NoArgs, () =>
-                {
-                    var form = Harness.Open<FormDeviceSelect>();
-                    if (form == null) return false;
-                    Click(form, "buttonCancel");
-                    return true;
-                });
+                h.Run(NoArgs, Harness.Click<FormDeviceSelect>("buttonCancel"));
                 Assert.DoesNotContain(typeof(FormButtonSetting), h.Seen);
             }
         }
@@ -130,8 +119,8 @@ namespace Absorber.Tests
                 h.Hold("");
                 h.Save("Gone Pad");
                 h.Run(NoArgs,
-                    () => { var form = Harness.Open<FormDeviceSelect>(); if (form == null) return false; Click(form, "buttonOK"); return true; },
-                    () => { var form = Harness.Open<FormButtonSetting>(); if (form == null) return false; Click(form, "buttonCancel"); return true; });
+                    Harness.Click<FormDeviceSelect>("buttonOK"),
+                    Harness.Click<FormButtonSetting>("buttonCancel"));
                 Assert.DoesNotContain(typeof(FormGuide), h.Seen);
                 Assert.False(File.Exists("AbsorberSettings"));
             }
@@ -146,7 +135,7 @@ namespace Absorber.Tests
                 System.Func<string[]> shown = () => new[] { "labelGameButton0", "labelGameButton5", "labelPushOrder0", "labelPushOrder1", "labelCurrentModify", "labelCurrentInput" }
                     .Select(n => Harness.Text(Harness.Open<Form2>(), n)).ToArray();
                 h.Run(new[] { "/monitor" },
-                    () => { var form = Harness.Open<FormDeviceSelect>(); if (form == null) return false; Click(form, "buttonOK"); return true; },
+                    Harness.Click<FormDeviceSelect>("buttonOK"),
                     () => Harness.Open<Form2>() != null,
                     h.Press(),
                     h.Press(7),
