@@ -523,8 +523,11 @@ namespace Absorber
                 {
                     this.labelGuideMode.Text = "ABCモード";
                     // The icon file is opened relative to the working directory. A missing file
-                    // throws on the mode switch.
-                    notifyIconMain.Icon = new Icon("IconA.ico");
+                    // throws on the mode switch. The icon it replaces is disposed.
+                    using (notifyIconMain.Icon)
+                    {
+                        notifyIconMain.Icon = new Icon("IconA.ico");
+                    }
                 }
                 else
                 {
@@ -532,7 +535,10 @@ namespace Absorber
                     if (result)
                     {
                         this.labelGuideMode.Text = "123モード";
-                        notifyIconMain.Icon = new Icon("Icon1.ico");
+                        using (notifyIconMain.Icon)
+                        {
+                            notifyIconMain.Icon = new Icon("Icon1.ico");
+                        }
                     }
                 }
             }
@@ -646,6 +652,7 @@ namespace Absorber
             // ShowDialog blocks the form's message loop, so the key timer does not tick while the
             // about box is open.
             about.ShowDialog();
+            about.Dispose();
         }
 
         private void ToolStripMenuItemFormat_Click(object sender, EventArgs e)

@@ -98,13 +98,13 @@ namespace Absorber
                         else
                         {
                             // A released button is removed by shifting the tail left and filling
-                            // the last slot with -1; the entry shifted into i is not rechecked in
-                            // this pass.
+                            // the last slot with -1; the entry shifted into i is checked next.
                             for (var j = i; j < pushButtonOrder.Length - 1; j++)
                             {
                                 pushButtonOrder[j] = pushButtonOrder[j + 1];
                             }
                             pushButtonOrder[pushButtonOrder.Length - 1] = -1;
+                            i--;
                         }
                     }
                 }
