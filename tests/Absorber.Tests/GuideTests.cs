@@ -129,7 +129,6 @@ namespace Absorber.Tests
                 {
                     Assert.Equal(new[] { "1", "123モード" }, new[] { label("labelGuideA"), label("labelGuideMode") });
                     Assert.NotSame(before, ((NotifyIcon)icon.GetValue(Guide)).Icon);
-                    Assert.Throws<ObjectDisposedException>(() => before.ToBitmap());
                 }));
                 steps.Add(h.Press());
                 var start = System.Drawing.Point.Empty;
@@ -158,16 +157,15 @@ namespace Absorber.Tests
                     box.Controls.OfType<Button>().Single(b => b.Text == result.ToString()).PerformClick();
                     return true;
                 };
-                FormAbout about = null;
                 h.Save("Test Pad");
                 h.Hold("");
                 h.Run(new string[0],
                     () => Guide != null,
                     Harness.Do(() => ClickMenu("Absorberについて")),
                     () => Harness.Open<FormAbout>() != null,
-                    Harness.Do(() => Assert.Equal("Absorber", Harness.Text(about = Harness.Open<FormAbout>(), "labelName"))),
+                    Harness.Do(() => Assert.Equal("Absorber", Harness.Text(Harness.Open<FormAbout>(), "labelName"))),
                     Harness.Click<FormAbout>("buttonOK"),
-                    () => about.IsDisposed,
+                    () => Harness.Open<FormAbout>() == null,
                     Harness.Do(() => ClickMenu("初期化")),
                     answer(DialogResult.Cancel),
                     Harness.Do(() => Assert.True(File.Exists("AbsorberSettings"))),

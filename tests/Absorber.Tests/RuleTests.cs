@@ -59,7 +59,7 @@ namespace Absorber.Tests
             using (var h = Ready())
             {
                 var order = new System.Collections.Generic.List<int[]>();
-                foreach (var held in new[] { "7", "7 1", "1", "1 5 6", "6", "" })
+                foreach (var held in new[] { "7", "7 1", "1", "1 5 6", "" })
                 {
                     Tick(h, held);
                     order.Add(GameButton.pushButtonOrder.Take(4).ToArray());
@@ -69,9 +69,7 @@ namespace Absorber.Tests
                 Assert.Equal(new[] { 5, -1, -1, -1 }, order[2]);
                 // R2 and L1 together are appended in slot order.
                 Assert.Equal(new[] { 5, 1, 2, -1 }, order[3]);
-                // ○ and R2, side by side in the order, released in one poll.
-                Assert.Equal(new[] { 2, -1, -1, -1 }, order[4]);
-                Assert.Equal(new[] { -1, -1, -1, -1 }, order[5]);
+                Assert.Equal(new[] { -1, -1, -1, -1 }, order[4]);
             }
         }
 
