@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using Microsoft.DirectX.DirectInput;
-using System.Collections.Generic;
 
 
 

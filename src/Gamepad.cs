@@ -1,6 +1,5 @@
 using System;
 using Microsoft.DirectX.DirectInput;
-using System.Windows.Forms;
 
 namespace Absorber
 {
