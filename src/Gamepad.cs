@@ -1,4 +1,3 @@
-using System;
 using Microsoft.DirectX.DirectInput;
 
 namespace Absorber
@@ -120,10 +119,6 @@ namespace Absorber
         {
             bool isError = false;
 
-            if (selectDevice == null)
-            {
-            }
-
             try
             {
                 // デバイス情報の取得開始
@@ -158,16 +153,16 @@ namespace Absorber
                 pov = joystickState.GetPointOfView();
 
                 // 左スティックX値取得
-                xLeftStickState = Convert.ToInt32(joystickState.X.ToString());
+                xLeftStickState = joystickState.X;
 
                 // 左スティックY値取得
-                yLeftStickState = -Convert.ToInt32(joystickState.Y.ToString());
+                yLeftStickState = -joystickState.Y;
 
                 // 右スティックX値取得
-                xRightStickState = Convert.ToInt32(joystickState.Z.ToString());
+                xRightStickState = joystickState.Z;
 
                 // 右スティックY値取得
-                yRightStickState = -Convert.ToInt32(joystickState.Rz.ToString());
+                yRightStickState = -joystickState.Rz;
 
                 // 取得した状態をゲームボタンで使えるように変換する
                 ConvertStateDevButton();

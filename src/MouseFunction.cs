@@ -307,7 +307,6 @@ namespace Absorber
         /// </summary>
         public static void MoveWheel()
         {
-            var xmoveNum = Gamepad.xRightStickState;
             var ymoveNum = Gamepad.yRightStickState;
             var y = 0;
 
