@@ -500,8 +500,7 @@ namespace Absorber
             int currentModify = KeyFunction.currentModify;
 
             // モードが変更されたか？
-            bool result = beforeMode == currentMode && beforeModify == currentModify;
-            if (!result)
+            if (beforeMode != currentMode || beforeModify != currentModify)
             {
                 // インフォメーションの設定
                 this.labelGuideA.Text = GetButtonInfo(1, currentMode, currentModify);
@@ -514,10 +513,9 @@ namespace Absorber
                 this.labelGuideUp.Text = GetButtonInfo(8, currentMode, currentModify);
 
                 // モードインフォメーション
-                result = currentMode == 0;
                 // Only modes 0 and 1 change the mode label and tray icon. Any other mode keeps the
                 // previous ones.
-                if (result)
+                if (currentMode == 0)
                 {
                     this.labelGuideMode.Text = "ABCモード";
                     // The icon file is opened relative to the working directory. A missing file
@@ -527,16 +525,12 @@ namespace Absorber
                         notifyIconMain.Icon = new Icon("IconA.ico");
                     }
                 }
-                else
+                else if (currentMode == 1)
                 {
-                    result = currentMode == 1;
-                    if (result)
+                    this.labelGuideMode.Text = "123モード";
+                    using (notifyIconMain.Icon)
                     {
-                        this.labelGuideMode.Text = "123モード";
-                        using (notifyIconMain.Icon)
-                        {
-                            notifyIconMain.Icon = new Icon("Icon1.ico");
-                        }
+                        notifyIconMain.Icon = new Icon("Icon1.ico");
                     }
                 }
             }
@@ -547,26 +541,21 @@ namespace Absorber
 
         private string GetButtonInfo(int bNum, int mode, int modify)
         {
-            bool result = false;
-
             // A modifier of -1 means no modifier is held and reads row 1 of the key map. Any other
             // modifier reads row modify + 2, so modifier 0 uses row 2 and modifier 4 uses row 6.
             // Column 6 of keyCode holds the text shown on the label.
-            result = modify == -1;
-            if (result)
+            if (modify == -1)
             {
                 // keyMap cells hold strings, so a cell that is not an integer makes Int32.Parse
                 // throw inside the timer tick.
                 return KeyFunction.keyCode[Int32.Parse(KeyFunction.keyMap[mode][1, bNum]), 6];
             }
 
-            result = modify == 4;
-            if (result)
+            if (modify == 4)
             {
                 // With modifier 4, only the face buttons 1 to 4 have a mapping. The direction
                 // labels 5 to 8 are shown blank.
-                result = 1 <= bNum && bNum <= 4;
-                if (result)
+                if (1 <= bNum && bNum <= 4)
                 {
                     return KeyFunction.keyCode[Int32.Parse(KeyFunction.keyMap[mode][modify + 2, bNum]), 6];
                 }
