@@ -136,7 +136,7 @@ namespace Absorber
         {
             var exBtnOrder = GameButton.pushButtonOrder;
             var exBtnOrderCnt = 0;
-            var exModify = 1;
+            var exContinue = 1;
             var exCntInput = 0;
             var exCntModify = 0;
             currentInput = -1;
@@ -155,17 +155,17 @@ namespace Absorber
             // 完全一致
             if (exBtnOrder.Length == exBtnOrderCnt)
             {
-                exModify = 1;
+                exContinue = 1;
 
                 // 高速継続押下状態
             }
             else
             {
-                exModify = 0;
+                exContinue = 0;
             }
 
             // 継続押下状態よる更新処理
-            if (exModify == 1)
+            if (exContinue == 1)
             {
                 currentInput = beforeInput;
                 currentModify = beforeModify;
@@ -200,7 +200,7 @@ namespace Absorber
 
                 // 単一押下状態や押下状態変化でフラグの書き換え、キーボード押出
             }
-            else if (exModify == 0)
+            else if (exContinue == 0)
             {
                 contiButtonCnt = 0;
 

@@ -31,19 +31,19 @@ namespace Absorber
 				}
 				else if (System.IO.File.Exists("AbsorberSettings"))
 				{
-					var deviceName = -1;
+					var deviceNum = -1;
 					// Line 0 of the settings file holds the device product name; lines 1 to 16
 					// hold one button number per GameButton slot.
 					var lines = System.IO.File.ReadAllLines("AbsorberSettings", System.Text.Encoding.GetEncoding("Shift_JIS"));
 					for (var i = 0; i < Gamepad.devicesName.Length; i++)
 					{
 						// If several attached devices share the saved name, the last match wins.
-						if (lines[0] == Gamepad.devicesName[i]) deviceName = i;
+						if (lines[0] == Gamepad.devicesName[i]) deviceNum = i;
 					}
-					if (deviceName != -1)
+					if (deviceNum != -1)
 					{
-						Gamepad.selectDevice = Gamepad.devices[deviceName];
-						Gamepad.selectDeviceName = Gamepad.devicesName[deviceName];
+						Gamepad.selectDevice = Gamepad.devices[deviceNum];
+						Gamepad.selectDeviceName = Gamepad.devicesName[deviceNum];
 						Gamepad.SetJoystick();
 						for (var i = 0; i < GameButton.devButtonNum.Length; i++)
 						{
@@ -51,14 +51,14 @@ namespace Absorber
 							// integer.
 							GameButton.devButtonNum[i] = int.Parse(lines[i+1]);
 						}
-						var devCnt = 0;
+						var unsetCnt = 0;
 						for(var i = 0; i < GameButton.devButtonNum.Length; i++)
 						{
-							if (GameButton.devButtonNum[i] == -1) devCnt++;
+							if (GameButton.devButtonNum[i] == -1) unsetCnt++;
 						}
 						// The guide opens only when every one of the 16 slots has an assignment; a
 						// single -1 ends the program silently.
-						if (devCnt == 0)
+						if (unsetCnt == 0)
 						{
 							var formGuide = new FormGuide();
 							formGuide.ShowDialog();
