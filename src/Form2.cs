@@ -23,7 +23,7 @@ namespace Absorber
         private System.Windows.Forms.Label labelGameButton15;
         private System.Windows.Forms.Label labelGameButton0;
         private System.Windows.Forms.Timer timer1;
-        private System.Windows.Forms.Label labelExceptionPushButtonFlg;
+        private System.Windows.Forms.Label labelInfoPushButtonFlg;
         private System.Windows.Forms.Label labelPushOrder1;
         private System.Windows.Forms.Label labelPushOrder2;
         private System.Windows.Forms.Label labelPushOrder3;
@@ -40,28 +40,28 @@ namespace Absorber
         private System.Windows.Forms.Label labelPushOrder14;
         private System.Windows.Forms.Label labelPushOrder15;
         private System.Windows.Forms.Label labelPushOrder0;
-        private System.Windows.Forms.Label labelException2;
-        private System.Windows.Forms.Label labelex0;
-        private System.Windows.Forms.Label labelex1;
-        private System.Windows.Forms.Label labelex2;
-        private System.Windows.Forms.Label labelex3;
-        private System.Windows.Forms.Label labelex4;
-        private System.Windows.Forms.Label labelex5;
-        private System.Windows.Forms.Label labelex6;
-        private System.Windows.Forms.Label labelex7;
-        private System.Windows.Forms.Label labelex8;
-        private System.Windows.Forms.Label labelex9;
-        private System.Windows.Forms.Label labelex10;
-        private System.Windows.Forms.Label labelex11;
-        private System.Windows.Forms.Label labelex12;
-        private System.Windows.Forms.Label labelex13;
-        private System.Windows.Forms.Label labelex14;
-        private System.Windows.Forms.Label labelex15;
+        private System.Windows.Forms.Label labelInfoPushOrder;
+        private System.Windows.Forms.Label labelInfo0;
+        private System.Windows.Forms.Label labelInfo1;
+        private System.Windows.Forms.Label labelInfo2;
+        private System.Windows.Forms.Label labelInfo3;
+        private System.Windows.Forms.Label labelInfo4;
+        private System.Windows.Forms.Label labelInfo5;
+        private System.Windows.Forms.Label labelInfo6;
+        private System.Windows.Forms.Label labelInfo7;
+        private System.Windows.Forms.Label labelInfo8;
+        private System.Windows.Forms.Label labelInfo9;
+        private System.Windows.Forms.Label labelInfo10;
+        private System.Windows.Forms.Label labelInfo11;
+        private System.Windows.Forms.Label labelInfo12;
+        private System.Windows.Forms.Label labelInfo13;
+        private System.Windows.Forms.Label labelInfo14;
+        private System.Windows.Forms.Label labelInfo15;
         private System.Windows.Forms.Label labelCurrentModify;
         private System.Windows.Forms.Label labelCurrentInput;
-        private System.Windows.Forms.Label labeleg1;
-        private System.Windows.Forms.Label labeleg2;
-        private System.Windows.Forms.Label labeleg3;
+        private System.Windows.Forms.Label labelInfoCurrentModify;
+        private System.Windows.Forms.Label labelInfoCurrentInput;
+        private System.Windows.Forms.Label labelInfoCurrentMode;
         private System.Windows.Forms.Label labelCurrentMode;
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace Absorber
             this.labelGameButton15 = new System.Windows.Forms.Label();
             this.labelGameButton0 = new System.Windows.Forms.Label();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
-            this.labelExceptionPushButtonFlg = new System.Windows.Forms.Label();
+            this.labelInfoPushButtonFlg = new System.Windows.Forms.Label();
             this.labelPushOrder1 = new System.Windows.Forms.Label();
             this.labelPushOrder2 = new System.Windows.Forms.Label();
             this.labelPushOrder3 = new System.Windows.Forms.Label();
@@ -135,28 +135,28 @@ namespace Absorber
             this.labelPushOrder14 = new System.Windows.Forms.Label();
             this.labelPushOrder15 = new System.Windows.Forms.Label();
             this.labelPushOrder0 = new System.Windows.Forms.Label();
-            this.labelException2 = new System.Windows.Forms.Label();
-            this.labelex0 = new System.Windows.Forms.Label();
-            this.labelex1 = new System.Windows.Forms.Label();
-            this.labelex2 = new System.Windows.Forms.Label();
-            this.labelex3 = new System.Windows.Forms.Label();
-            this.labelex4 = new System.Windows.Forms.Label();
-            this.labelex5 = new System.Windows.Forms.Label();
-            this.labelex6 = new System.Windows.Forms.Label();
-            this.labelex7 = new System.Windows.Forms.Label();
-            this.labelex8 = new System.Windows.Forms.Label();
-            this.labelex9 = new System.Windows.Forms.Label();
-            this.labelex10 = new System.Windows.Forms.Label();
-            this.labelex11 = new System.Windows.Forms.Label();
-            this.labelex12 = new System.Windows.Forms.Label();
-            this.labelex13 = new System.Windows.Forms.Label();
-            this.labelex14 = new System.Windows.Forms.Label();
-            this.labelex15 = new System.Windows.Forms.Label();
-            this.labeleg1 = new System.Windows.Forms.Label();
-            this.labeleg2 = new System.Windows.Forms.Label();
+            this.labelInfoPushOrder = new System.Windows.Forms.Label();
+            this.labelInfo0 = new System.Windows.Forms.Label();
+            this.labelInfo1 = new System.Windows.Forms.Label();
+            this.labelInfo2 = new System.Windows.Forms.Label();
+            this.labelInfo3 = new System.Windows.Forms.Label();
+            this.labelInfo4 = new System.Windows.Forms.Label();
+            this.labelInfo5 = new System.Windows.Forms.Label();
+            this.labelInfo6 = new System.Windows.Forms.Label();
+            this.labelInfo7 = new System.Windows.Forms.Label();
+            this.labelInfo8 = new System.Windows.Forms.Label();
+            this.labelInfo9 = new System.Windows.Forms.Label();
+            this.labelInfo10 = new System.Windows.Forms.Label();
+            this.labelInfo11 = new System.Windows.Forms.Label();
+            this.labelInfo12 = new System.Windows.Forms.Label();
+            this.labelInfo13 = new System.Windows.Forms.Label();
+            this.labelInfo14 = new System.Windows.Forms.Label();
+            this.labelInfo15 = new System.Windows.Forms.Label();
+            this.labelInfoCurrentModify = new System.Windows.Forms.Label();
+            this.labelInfoCurrentInput = new System.Windows.Forms.Label();
             this.labelCurrentInput = new System.Windows.Forms.Label();
             this.labelCurrentModify = new System.Windows.Forms.Label();
-            this.labeleg3 = new System.Windows.Forms.Label();
+            this.labelInfoCurrentMode = new System.Windows.Forms.Label();
             this.labelCurrentMode = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -309,14 +309,14 @@ namespace Absorber
             this.timer1.Interval = 1;
             this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
             // 
-            // labelExceptionPushButtonFlg
+            // labelInfoPushButtonFlg
             // 
-            this.labelExceptionPushButtonFlg.AutoSize = true;
-            this.labelExceptionPushButtonFlg.Location = new System.Drawing.Point(121, 36);
-            this.labelExceptionPushButtonFlg.Name = "labelExceptionPushButtonFlg";
-            this.labelExceptionPushButtonFlg.Size = new System.Drawing.Size(144, 12);
-            this.labelExceptionPushButtonFlg.TabIndex = 18;
-            this.labelExceptionPushButtonFlg.Text = "GameButton.pushButtonFlg";
+            this.labelInfoPushButtonFlg.AutoSize = true;
+            this.labelInfoPushButtonFlg.Location = new System.Drawing.Point(121, 36);
+            this.labelInfoPushButtonFlg.Name = "labelInfoPushButtonFlg";
+            this.labelInfoPushButtonFlg.Size = new System.Drawing.Size(144, 12);
+            this.labelInfoPushButtonFlg.TabIndex = 18;
+            this.labelInfoPushButtonFlg.Text = "GameButton.pushButtonFlg";
             // 
             // labelPushOrder1
             // 
@@ -462,176 +462,176 @@ namespace Absorber
             this.labelPushOrder0.TabIndex = 34;
             this.labelPushOrder0.Text = "PushButtonOrder1";
             // 
-            // labelException2
+            // labelInfoPushOrder
             // 
-            this.labelException2.AutoSize = true;
-            this.labelException2.Location = new System.Drawing.Point(310, 36);
-            this.labelException2.Name = "labelException2";
-            this.labelException2.Size = new System.Drawing.Size(157, 12);
-            this.labelException2.TabIndex = 35;
-            this.labelException2.Text = "GameButton.PushButtonOrder";
+            this.labelInfoPushOrder.AutoSize = true;
+            this.labelInfoPushOrder.Location = new System.Drawing.Point(310, 36);
+            this.labelInfoPushOrder.Name = "labelInfoPushOrder";
+            this.labelInfoPushOrder.Size = new System.Drawing.Size(157, 12);
+            this.labelInfoPushOrder.TabIndex = 35;
+            this.labelInfoPushOrder.Text = "GameButton.PushButtonOrder";
             // 
-            // labelex0
+            // labelInfo0
             // 
-            this.labelex0.AutoSize = true;
-            this.labelex0.Location = new System.Drawing.Point(35, 58);
-            this.labelex0.Name = "labelex0";
-            this.labelex0.Size = new System.Drawing.Size(43, 12);
-            this.labelex0.TabIndex = 36;
-            this.labelex0.Text = "R1 (07)";
+            this.labelInfo0.AutoSize = true;
+            this.labelInfo0.Location = new System.Drawing.Point(35, 58);
+            this.labelInfo0.Name = "labelInfo0";
+            this.labelInfo0.Size = new System.Drawing.Size(43, 12);
+            this.labelInfo0.TabIndex = 36;
+            this.labelInfo0.Text = "R1 (07)";
             // 
-            // labelex1
+            // labelInfo1
             // 
-            this.labelex1.AutoSize = true;
-            this.labelex1.Location = new System.Drawing.Point(35, 70);
-            this.labelex1.Name = "labelex1";
-            this.labelex1.Size = new System.Drawing.Size(43, 12);
-            this.labelex1.TabIndex = 37;
-            this.labelex1.Text = "R2 (05)";
+            this.labelInfo1.AutoSize = true;
+            this.labelInfo1.Location = new System.Drawing.Point(35, 70);
+            this.labelInfo1.Name = "labelInfo1";
+            this.labelInfo1.Size = new System.Drawing.Size(43, 12);
+            this.labelInfo1.TabIndex = 37;
+            this.labelInfo1.Text = "R2 (05)";
             // 
-            // labelex2
+            // labelInfo2
             // 
-            this.labelex2.AutoSize = true;
-            this.labelex2.Location = new System.Drawing.Point(35, 82);
-            this.labelex2.Name = "labelex2";
-            this.labelex2.Size = new System.Drawing.Size(41, 12);
-            this.labelex2.TabIndex = 38;
-            this.labelex2.Text = "L1 (06)";
+            this.labelInfo2.AutoSize = true;
+            this.labelInfo2.Location = new System.Drawing.Point(35, 82);
+            this.labelInfo2.Name = "labelInfo2";
+            this.labelInfo2.Size = new System.Drawing.Size(41, 12);
+            this.labelInfo2.TabIndex = 38;
+            this.labelInfo2.Text = "L1 (06)";
             // 
-            // labelex3
+            // labelInfo3
             // 
-            this.labelex3.AutoSize = true;
-            this.labelex3.Location = new System.Drawing.Point(35, 94);
-            this.labelex3.Name = "labelex3";
-            this.labelex3.Size = new System.Drawing.Size(41, 12);
-            this.labelex3.TabIndex = 39;
-            this.labelex3.Text = "L2 (04)";
+            this.labelInfo3.AutoSize = true;
+            this.labelInfo3.Location = new System.Drawing.Point(35, 94);
+            this.labelInfo3.Name = "labelInfo3";
+            this.labelInfo3.Size = new System.Drawing.Size(41, 12);
+            this.labelInfo3.TabIndex = 39;
+            this.labelInfo3.Text = "L2 (04)";
             // 
-            // labelex4
+            // labelInfo4
             // 
-            this.labelex4.AutoSize = true;
-            this.labelex4.Location = new System.Drawing.Point(35, 106);
-            this.labelex4.Name = "labelex4";
-            this.labelex4.Size = new System.Drawing.Size(43, 12);
-            this.labelex4.TabIndex = 40;
-            this.labelex4.Text = "SE (09)";
+            this.labelInfo4.AutoSize = true;
+            this.labelInfo4.Location = new System.Drawing.Point(35, 106);
+            this.labelInfo4.Name = "labelInfo4";
+            this.labelInfo4.Size = new System.Drawing.Size(43, 12);
+            this.labelInfo4.TabIndex = 40;
+            this.labelInfo4.Text = "SE (09)";
             // 
-            // labelex5
+            // labelInfo5
             // 
-            this.labelex5.AutoSize = true;
-            this.labelex5.Location = new System.Drawing.Point(35, 118);
-            this.labelex5.Name = "labelex5";
-            this.labelex5.Size = new System.Drawing.Size(41, 12);
-            this.labelex5.TabIndex = 41;
-            this.labelex5.Text = "○ (01)";
+            this.labelInfo5.AutoSize = true;
+            this.labelInfo5.Location = new System.Drawing.Point(35, 118);
+            this.labelInfo5.Name = "labelInfo5";
+            this.labelInfo5.Size = new System.Drawing.Size(41, 12);
+            this.labelInfo5.TabIndex = 41;
+            this.labelInfo5.Text = "○ (01)";
             // 
-            // labelex6
+            // labelInfo6
             // 
-            this.labelex6.AutoSize = true;
-            this.labelex6.Location = new System.Drawing.Point(35, 130);
-            this.labelex6.Name = "labelex6";
-            this.labelex6.Size = new System.Drawing.Size(41, 12);
-            this.labelex6.TabIndex = 42;
-            this.labelex6.Text = "× (02)";
+            this.labelInfo6.AutoSize = true;
+            this.labelInfo6.Location = new System.Drawing.Point(35, 130);
+            this.labelInfo6.Name = "labelInfo6";
+            this.labelInfo6.Size = new System.Drawing.Size(41, 12);
+            this.labelInfo6.TabIndex = 42;
+            this.labelInfo6.Text = "× (02)";
             // 
-            // labelex7
+            // labelInfo7
             // 
-            this.labelex7.AutoSize = true;
-            this.labelex7.Location = new System.Drawing.Point(35, 142);
-            this.labelex7.Name = "labelex7";
-            this.labelex7.Size = new System.Drawing.Size(41, 12);
-            this.labelex7.TabIndex = 43;
-            this.labelex7.Text = "□ (03)";
+            this.labelInfo7.AutoSize = true;
+            this.labelInfo7.Location = new System.Drawing.Point(35, 142);
+            this.labelInfo7.Name = "labelInfo7";
+            this.labelInfo7.Size = new System.Drawing.Size(41, 12);
+            this.labelInfo7.TabIndex = 43;
+            this.labelInfo7.Text = "□ (03)";
             // 
-            // labelex8
+            // labelInfo8
             // 
-            this.labelex8.AutoSize = true;
-            this.labelex8.Location = new System.Drawing.Point(35, 154);
-            this.labelex8.Name = "labelex8";
-            this.labelex8.Size = new System.Drawing.Size(41, 12);
-            this.labelex8.TabIndex = 44;
-            this.labelex8.Text = "△ (00)";
+            this.labelInfo8.AutoSize = true;
+            this.labelInfo8.Location = new System.Drawing.Point(35, 154);
+            this.labelInfo8.Name = "labelInfo8";
+            this.labelInfo8.Size = new System.Drawing.Size(41, 12);
+            this.labelInfo8.TabIndex = 44;
+            this.labelInfo8.Text = "△ (00)";
             // 
-            // labelex9
+            // labelInfo9
             // 
-            this.labelex9.AutoSize = true;
-            this.labelex9.Location = new System.Drawing.Point(35, 166);
-            this.labelex9.Name = "labelex9";
-            this.labelex9.Size = new System.Drawing.Size(41, 12);
-            this.labelex9.TabIndex = 45;
-            this.labelex9.Text = "→ (13)";
+            this.labelInfo9.AutoSize = true;
+            this.labelInfo9.Location = new System.Drawing.Point(35, 166);
+            this.labelInfo9.Name = "labelInfo9";
+            this.labelInfo9.Size = new System.Drawing.Size(41, 12);
+            this.labelInfo9.TabIndex = 45;
+            this.labelInfo9.Text = "→ (13)";
             // 
-            // labelex10
+            // labelInfo10
             // 
-            this.labelex10.AutoSize = true;
-            this.labelex10.Location = new System.Drawing.Point(35, 178);
-            this.labelex10.Name = "labelex10";
-            this.labelex10.Size = new System.Drawing.Size(41, 12);
-            this.labelex10.TabIndex = 46;
-            this.labelex10.Text = "↓ (14)";
+            this.labelInfo10.AutoSize = true;
+            this.labelInfo10.Location = new System.Drawing.Point(35, 178);
+            this.labelInfo10.Name = "labelInfo10";
+            this.labelInfo10.Size = new System.Drawing.Size(41, 12);
+            this.labelInfo10.TabIndex = 46;
+            this.labelInfo10.Text = "↓ (14)";
             // 
-            // labelex11
+            // labelInfo11
             // 
-            this.labelex11.AutoSize = true;
-            this.labelex11.Location = new System.Drawing.Point(35, 190);
-            this.labelex11.Name = "labelex11";
-            this.labelex11.Size = new System.Drawing.Size(41, 12);
-            this.labelex11.TabIndex = 47;
-            this.labelex11.Text = "← (15)";
+            this.labelInfo11.AutoSize = true;
+            this.labelInfo11.Location = new System.Drawing.Point(35, 190);
+            this.labelInfo11.Name = "labelInfo11";
+            this.labelInfo11.Size = new System.Drawing.Size(41, 12);
+            this.labelInfo11.TabIndex = 47;
+            this.labelInfo11.Text = "← (15)";
             // 
-            // labelex12
+            // labelInfo12
             // 
-            this.labelex12.AutoSize = true;
-            this.labelex12.Location = new System.Drawing.Point(35, 202);
-            this.labelex12.Name = "labelex12";
-            this.labelex12.Size = new System.Drawing.Size(41, 12);
-            this.labelex12.TabIndex = 48;
-            this.labelex12.Text = "↑ (12)";
+            this.labelInfo12.AutoSize = true;
+            this.labelInfo12.Location = new System.Drawing.Point(35, 202);
+            this.labelInfo12.Name = "labelInfo12";
+            this.labelInfo12.Size = new System.Drawing.Size(41, 12);
+            this.labelInfo12.TabIndex = 48;
+            this.labelInfo12.Text = "↑ (12)";
             // 
-            // labelex13
+            // labelInfo13
             // 
-            this.labelex13.AutoSize = true;
-            this.labelex13.Location = new System.Drawing.Point(35, 214);
-            this.labelex13.Name = "labelex13";
-            this.labelex13.Size = new System.Drawing.Size(43, 12);
-            this.labelex13.TabIndex = 49;
-            this.labelex13.Text = "ST (08)";
+            this.labelInfo13.AutoSize = true;
+            this.labelInfo13.Location = new System.Drawing.Point(35, 214);
+            this.labelInfo13.Name = "labelInfo13";
+            this.labelInfo13.Size = new System.Drawing.Size(43, 12);
+            this.labelInfo13.TabIndex = 49;
+            this.labelInfo13.Text = "ST (08)";
             // 
-            // labelex14
+            // labelInfo14
             // 
-            this.labelex14.AutoSize = true;
-            this.labelex14.Location = new System.Drawing.Point(35, 226);
-            this.labelex14.Name = "labelex14";
-            this.labelex14.Size = new System.Drawing.Size(43, 12);
-            this.labelex14.TabIndex = 50;
-            this.labelex14.Text = "R3 (11)";
+            this.labelInfo14.AutoSize = true;
+            this.labelInfo14.Location = new System.Drawing.Point(35, 226);
+            this.labelInfo14.Name = "labelInfo14";
+            this.labelInfo14.Size = new System.Drawing.Size(43, 12);
+            this.labelInfo14.TabIndex = 50;
+            this.labelInfo14.Text = "R3 (11)";
             // 
-            // labelex15
+            // labelInfo15
             // 
-            this.labelex15.AutoSize = true;
-            this.labelex15.Location = new System.Drawing.Point(35, 238);
-            this.labelex15.Name = "labelex15";
-            this.labelex15.Size = new System.Drawing.Size(41, 12);
-            this.labelex15.TabIndex = 51;
-            this.labelex15.Text = "L3 (10)";
+            this.labelInfo15.AutoSize = true;
+            this.labelInfo15.Location = new System.Drawing.Point(35, 238);
+            this.labelInfo15.Name = "labelInfo15";
+            this.labelInfo15.Size = new System.Drawing.Size(41, 12);
+            this.labelInfo15.TabIndex = 51;
+            this.labelInfo15.Text = "L3 (10)";
             // 
-            // labeleg1
+            // labelInfoCurrentModify
             // 
-            this.labeleg1.AutoSize = true;
-            this.labeleg1.Location = new System.Drawing.Point(35, 322);
-            this.labeleg1.Name = "labeleg1";
-            this.labeleg1.Size = new System.Drawing.Size(77, 12);
-            this.labeleg1.TabIndex = 52;
-            this.labeleg1.Text = "CurrentModify";
+            this.labelInfoCurrentModify.AutoSize = true;
+            this.labelInfoCurrentModify.Location = new System.Drawing.Point(35, 322);
+            this.labelInfoCurrentModify.Name = "labelInfoCurrentModify";
+            this.labelInfoCurrentModify.Size = new System.Drawing.Size(77, 12);
+            this.labelInfoCurrentModify.TabIndex = 52;
+            this.labelInfoCurrentModify.Text = "CurrentModify";
             // 
-            // labeleg2
+            // labelInfoCurrentInput
             // 
-            this.labeleg2.AutoSize = true;
-            this.labeleg2.Location = new System.Drawing.Point(35, 334);
-            this.labeleg2.Name = "labeleg2";
-            this.labeleg2.Size = new System.Drawing.Size(68, 12);
-            this.labeleg2.TabIndex = 53;
-            this.labeleg2.Text = "CurrentInput";
+            this.labelInfoCurrentInput.AutoSize = true;
+            this.labelInfoCurrentInput.Location = new System.Drawing.Point(35, 334);
+            this.labelInfoCurrentInput.Name = "labelInfoCurrentInput";
+            this.labelInfoCurrentInput.Size = new System.Drawing.Size(68, 12);
+            this.labelInfoCurrentInput.TabIndex = 53;
+            this.labelInfoCurrentInput.Text = "CurrentInput";
             // 
             // labelCurrentInput
             // 
@@ -651,14 +651,14 @@ namespace Absorber
             this.labelCurrentModify.TabIndex = 55;
             this.labelCurrentModify.Text = "Modify";
             // 
-            // labeleg3
+            // labelInfoCurrentMode
             // 
-            this.labeleg3.AutoSize = true;
-            this.labeleg3.Location = new System.Drawing.Point(35, 346);
-            this.labeleg3.Name = "labeleg3";
-            this.labeleg3.Size = new System.Drawing.Size(70, 12);
-            this.labeleg3.TabIndex = 56;
-            this.labeleg3.Text = "CurrentMode";
+            this.labelInfoCurrentMode.AutoSize = true;
+            this.labelInfoCurrentMode.Location = new System.Drawing.Point(35, 346);
+            this.labelInfoCurrentMode.Name = "labelInfoCurrentMode";
+            this.labelInfoCurrentMode.Size = new System.Drawing.Size(70, 12);
+            this.labelInfoCurrentMode.TabIndex = 56;
+            this.labelInfoCurrentMode.Text = "CurrentMode";
             // 
             // labelCurrentMode
             // 
@@ -675,28 +675,28 @@ namespace Absorber
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(513, 617);
             this.Controls.Add(this.labelCurrentMode);
-            this.Controls.Add(this.labeleg3);
+            this.Controls.Add(this.labelInfoCurrentMode);
             this.Controls.Add(this.labelCurrentModify);
             this.Controls.Add(this.labelCurrentInput);
-            this.Controls.Add(this.labeleg2);
-            this.Controls.Add(this.labeleg1);
-            this.Controls.Add(this.labelex15);
-            this.Controls.Add(this.labelex14);
-            this.Controls.Add(this.labelex13);
-            this.Controls.Add(this.labelex12);
-            this.Controls.Add(this.labelex11);
-            this.Controls.Add(this.labelex10);
-            this.Controls.Add(this.labelex9);
-            this.Controls.Add(this.labelex8);
-            this.Controls.Add(this.labelex7);
-            this.Controls.Add(this.labelex6);
-            this.Controls.Add(this.labelex5);
-            this.Controls.Add(this.labelex4);
-            this.Controls.Add(this.labelex3);
-            this.Controls.Add(this.labelex2);
-            this.Controls.Add(this.labelex1);
-            this.Controls.Add(this.labelex0);
-            this.Controls.Add(this.labelException2);
+            this.Controls.Add(this.labelInfoCurrentInput);
+            this.Controls.Add(this.labelInfoCurrentModify);
+            this.Controls.Add(this.labelInfo15);
+            this.Controls.Add(this.labelInfo14);
+            this.Controls.Add(this.labelInfo13);
+            this.Controls.Add(this.labelInfo12);
+            this.Controls.Add(this.labelInfo11);
+            this.Controls.Add(this.labelInfo10);
+            this.Controls.Add(this.labelInfo9);
+            this.Controls.Add(this.labelInfo8);
+            this.Controls.Add(this.labelInfo7);
+            this.Controls.Add(this.labelInfo6);
+            this.Controls.Add(this.labelInfo5);
+            this.Controls.Add(this.labelInfo4);
+            this.Controls.Add(this.labelInfo3);
+            this.Controls.Add(this.labelInfo2);
+            this.Controls.Add(this.labelInfo1);
+            this.Controls.Add(this.labelInfo0);
+            this.Controls.Add(this.labelInfoPushOrder);
             this.Controls.Add(this.labelPushOrder0);
             this.Controls.Add(this.labelPushOrder15);
             this.Controls.Add(this.labelPushOrder14);
@@ -713,7 +713,7 @@ namespace Absorber
             this.Controls.Add(this.labelPushOrder3);
             this.Controls.Add(this.labelPushOrder2);
             this.Controls.Add(this.labelPushOrder1);
-            this.Controls.Add(this.labelExceptionPushButtonFlg);
+            this.Controls.Add(this.labelInfoPushButtonFlg);
             this.Controls.Add(this.labelGameButton0);
             this.Controls.Add(this.labelGameButton15);
             this.Controls.Add(this.labelGameButton14);
@@ -766,7 +766,7 @@ namespace Absorber
 	    //ゲームパッドとの対応付　
         void SetDeviceButton()
         {
-	        // Slot i of devButtonNum gets the device button number shown in parentheses on labelex
+	        // Slot i of devButtonNum gets the device button number shown in parentheses on labelInfo
 	        // i. For example, row 0 is labelled "R1 (07)" and gets 7. Changing a value here
 	        // without changing the matching label makes the on-screen legend disagree with the
 	        // mapping.
@@ -809,7 +809,7 @@ namespace Absorber
         private void UpdateDisplay()
         {
             // Row i of each column shows index i. The rows are placed at y = 58 + 12·i, so index 3
-            // sits at y = 94 beside labelex3. Keep the indexes here in step with the label
+            // sits at y = 94 beside labelInfo3. Keep the indexes here in step with the label
             // positions.
             labelGameButton0.Text = GameButton.pushButtonFlg[0].ToString();
             labelGameButton1.Text = GameButton.pushButtonFlg[1].ToString();
