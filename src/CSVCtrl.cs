@@ -27,7 +27,7 @@ namespace Absorber
             using (var csv = new TextFieldParser(fileName, Encoding.GetEncoding("Shift_JIS")))
             {
                 csv.TextFieldType = FieldType.Delimited;
-            csv.SetDelimiters(",");
+                csv.SetDelimiters(",");
 
                 // 1行づつ取り込むループ
                 while (!csv.EndOfData)
